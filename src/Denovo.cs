@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Denovo : MonoBehaviour
+{
+	public GameObject chefe;
+	public Tudo i;
+
+	public Denovo()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// chefe must carry a Tudo, whose state this button resets.
+		i = (Tudo) chefe.GetComponent(typeof(Tudo));
+	}
+
+	/// <summary>
+	/// Clears every counter and shrinks the bar to zero width so the next press on the scanner
+	/// starts a fresh scan; hiding this object lets Tudo accept presses again.
+	/// </summary>
+	public virtual void OnMouseDown()
+	{
+		i.piris = 0;
+		i.pirispar = 0;
+		i.maispiris = 0;
+		i.maxvalor = 0;
+		i.merdis = 0;
+		const int newX = 0;
+		var scale = i.moving.localScale;
+		scale.x = newX;
+		i.moving.localScale = scale;
+		i.scanning = false;
+		gameObject.SetActive(false);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

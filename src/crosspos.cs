@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class crosspos : MonoBehaviour
+{
+	public int control;
+	public float pos1;
+	public float pos2;
+	public GameObject chefe;
+	public Tudo i;
+
+	public virtual void Start()
+	{
+		i = (Tudo) chefe.GetComponent(typeof(Tudo));
+	}
+
+	public virtual void Update()
+	{
+		// control 1 follows the vibration setting and control 2 the explosion setting; value 1
+		// (off) moves the marker to depth pos1, anything else to pos2.
+		if (control == 1)
+			if (i.isvibrate == 1)
+			{
+				float newX = pos1;
+				var scale = transform.position;
+				scale.z = newX;
+				transform.position = scale;
+			}
+			else
+			{
+				float newX = pos2;
+				var scale = transform.position;
+				scale.z = newX;
+				transform.position = scale;
+			}
+		if (control == 2)
+			if (i.isexplosion == 1)
+			{
+				float newX = pos1;
+				var scale = transform.position;
+				scale.z = newX;
+				transform.position = scale;
+			}
+			else
+			{
+				float newX = pos2;
+				var scale = transform.position;
+				scale.z = newX;
+				transform.position = scale;
+			}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class vibrationexponoff : MonoBehaviour
+{
+	public int control;
+	public GameObject chefe;
+	public Tudo i;
+
+	public virtual void Start()
+	{
+		i = (Tudo) chefe.GetComponent(typeof(Tudo));
+	}
+
+	/// <summary>
+	/// control 1 and 2 turn vibration on and off, 3 and 4 the explosion; 0 means on and the value
+	/// is saved so Tudo reads it at the next start.
+	/// </summary>
+	public virtual void OnMouseDown()
+	{
+		if (control == 1)
+		{
+			PlayerPrefs.SetInt("vibra", 0);
+			i.isvibrate = 0;
+		}
+		if (control == 2)
+		{
+			PlayerPrefs.SetInt("vibra", 1);
+			i.isvibrate = 1;
+		}
+		if (control == 3)
+		{
+			PlayerPrefs.SetInt("exp", 0);
+			i.isexplosion = 0;
+		}
+		if (control == 4)
+		{
+			PlayerPrefs.SetInt("exp", 1);
+			i.isexplosion = 1;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
