@@ -8,8 +8,8 @@ using UnityEngine;
 
 public static class Program
 {
-	public static List<GameObject> scene = new List<GameObject>();
-	public static int level;
+	static List<GameObject> scene = new List<GameObject>();
+	static int level;
 	static GameObject pressed;
 
 	static float Tick

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -11,7 +10,7 @@ public class JobTests
 {
 	public JobTests()
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.GetTempFileName());
+		Environment.SetEnvironmentVariable("PLAYERPREFS", Guid.NewGuid() + ".txt");
 		Program.Start();
 	}
 
