@@ -184,7 +184,7 @@ public class Tudo : MonoBehaviour
 			if (merdis == 100)
 			{
 				scanning = false;
-				if (isexplosion == 0) explosions.SetActive(true);
+				if (isexplosion == 0 && !explodiu.activeSelf) explosions.SetActive(true);
 				explodiu.SetActive(true);
 			}
 		}

@@ -134,6 +134,7 @@ public class JobTests
 		Assert.Contains("explosion9", Shown(screen));
 		for (int f = 0; f < 30 && Shown(screen).Contains("explosions"); f++) screen = Do("hold 1");
 		Assert.DoesNotContain("explosions", Shown(screen));
+		Assert.DoesNotContain("explosions", Shown(Do("wait 1")));
 	}
 
 	[Fact]
