@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -164,14 +163,14 @@ public class Tudo : MonoBehaviour
 			aborted.SetActive(false);
 		}
 		else scan.SetActive(false);
-		i.text = RuntimeServices.op_Addition(piris, "µP");
+		i.text = piris + "µP";
 		// Reading 23 maps to 0 percent and 273 or more to 100, for example piris 148 gives 50;
 		// readings below 23 give negative percentages.
 		coco = (piris - 23) / 2.5f;
 		// Once merdis reaches exactly 100 it stays there until a reset sets it back to zero.
 		if (merdis != 100) merdis = (int) coco;
 		if (merdis > 100) merdis = 100;
-		o.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Você é ", merdis), "% Piriguete.");
+		o.text = "Você é " + merdis + "% Piriguete.";
 		// The scan ends only when the reading passes the random limit; 100 percent shows the
 		// explosion screen instead of the retry button.
 		if (piris > maxvalor)
