@@ -122,9 +122,9 @@ public static class Program
 		var screen = "scene " + level + ": " + string.Join(" ", shown.Select(o => o.name));
 		foreach (var o in shown)
 		{
-			var mesh = (TextMesh) o.GetComponent(typeof(TextMesh));
+			var mesh = o.GetComponent<TextMesh>();
 			if (mesh != null) screen += "\n  " + o.name + ": " + mesh.text;
-			if (o.GetComponent(typeof(crosspos)) != null) screen += "\n  " + o.name + " depth " + Number(o.transform.position.z);
+			if (o.GetComponent<crosspos>() != null) screen += "\n  " + o.name + " depth " + Number(o.transform.position.z);
 			if (o.name == "moving") screen += "\n  bar " + Number(o.transform.localScale.x) + " of " + Number(Find("fundo").transform.localScale.x);
 		}
 		if (Handheld.vibrations > 0) screen += "\n  vibrated " + Handheld.vibrations + " times";

@@ -14,7 +14,7 @@ public class Denovo : MonoBehaviour
 	public virtual void Start()
 	{
 		// chefe must carry a Tudo, whose state this button resets.
-		i = (Tudo) chefe.GetComponent(typeof(Tudo));
+		i = chefe.GetComponent<Tudo>();
 	}
 
 	/// <summary>

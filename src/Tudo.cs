@@ -34,8 +34,8 @@ public class Tudo : MonoBehaviour
 		Application.targetFrameRate = 30;
 		isexplosion = PlayerPrefs.GetInt("exp");
 		isvibrate = PlayerPrefs.GetInt("vibra");
-		i = (TextMesh) obj.GetComponent(typeof(TextMesh));
-		o = (TextMesh) percent.GetComponent(typeof(TextMesh));
+		i = obj.GetComponent<TextMesh>();
+		o = percent.GetComponent<TextMesh>();
 	}
 
 	public virtual void OnMouseDrag()

@@ -12,7 +12,7 @@ public class crosspos : MonoBehaviour
 
 	public virtual void Start()
 	{
-		i = (Tudo) chefe.GetComponent(typeof(Tudo));
+		i = chefe.GetComponent<Tudo>();
 	}
 
 	public virtual void Update()

@@ -10,7 +10,7 @@ public class vibrationexponoff : MonoBehaviour
 
 	public virtual void Start()
 	{
-		i = (Tudo) chefe.GetComponent(typeof(Tudo));
+		i = chefe.GetComponent<Tudo>();
 	}
 
 	/// <summary>

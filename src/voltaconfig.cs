@@ -9,7 +9,7 @@ public class voltaconfig : MonoBehaviour
 
 	public virtual void Start()
 	{
-		i = (Tudo) chefe.GetComponent(typeof(Tudo));
+		i = chefe.GetComponent<Tudo>();
 	}
 
 	public virtual void OnMouseDown()

@@ -45,9 +45,9 @@ namespace UnityEngine
 			return component;
 		}
 
-		public Component GetComponent(Type type)
+		public T GetComponent<T>() where T : Component
 		{
-			return components.Find(type.IsInstanceOfType);
+			return components.OfType<T>().FirstOrDefault();
 		}
 
 		/// <summary>
@@ -78,7 +78,7 @@ namespace UnityEngine
 
 		public AudioSource audio
 		{
-			get { return (AudioSource) gameObject.GetComponent(typeof(AudioSource)); }
+			get { return gameObject.GetComponent<AudioSource>(); }
 		}
 
 		/// <summary>

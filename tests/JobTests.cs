@@ -16,7 +16,7 @@ public class JobTests
 
 	static Tudo Chefe
 	{
-		get { return (Tudo) Program.Find("chefe").GetComponent(typeof(Tudo)); }
+		get { return Program.Find("chefe").GetComponent<Tudo>(); }
 	}
 
 	static string Do(params string[] lines)
