@@ -28,9 +28,8 @@ public class Denovo : MonoBehaviour
 		i.maispiris = 0;
 		i.maxvalor = 0;
 		i.merdis = 0;
-		const int newX = 0;
 		var scale = i.moving.localScale;
-		scale.x = newX;
+		scale.x = 0;
 		i.moving.localScale = scale;
 		i.scanning = false;
 		gameObject.SetActive(false);

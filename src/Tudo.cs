@@ -62,9 +62,8 @@ public class Tudo : MonoBehaviour
 			maispiris = 0;
 			maxvalor = 0;
 			merdis = 0;
-			const int newX = 0;
 			var scale = moving.localScale;
-			scale.x = newX;
+			scale.x = 0;
 			moving.localScale = scale;
 			scanning = false;
 			aborted.SetActive(true);
@@ -84,9 +83,8 @@ public class Tudo : MonoBehaviour
 			maispiris = 0;
 			maxvalor = 0;
 			merdis = 0;
-			const int newX = 0;
 			var scale = moving.localScale;
-			scale.x = newX;
+			scale.x = 0;
 			moving.localScale = scale;
 			scanning = false;
 			aborted.SetActive(true);
@@ -123,9 +121,8 @@ public class Tudo : MonoBehaviour
 				maispiris = 0;
 				maxvalor = 0;
 				merdis = 0;
-				const int newX = 0;
 				var scale = moving.localScale;
-				scale.x = newX;
+				scale.x = 0;
 				moving.localScale = scale;
 				scanning = false;
 				denovo.SetActive(false);
@@ -143,18 +140,16 @@ public class Tudo : MonoBehaviour
 		// fill passes the limit.
 		if (moving.localScale.x >= fundo.localScale.x - 0.02f)
 		{
-			float newX = fundo.localScale.x - 0.02f;
 			var scale = moving.localScale;
-			scale.x = newX;
+			scale.x = fundo.localScale.x - 0.02f;
 			moving.localScale = scale;
 		}
 		else if (scanning)
 		{
 			// Bar width is the share of the random limit reached, for example pirispar 100 of
 			// maxvalor 200 fills half of fundo.
-			float newX = pirispar / maxvalor * fundo.localScale.x;
 			var scale = moving.localScale;
-			scale.x = newX;
+			scale.x = pirispar / maxvalor * fundo.localScale.x;
 			moving.localScale = scale;
 		}
 		if (scanning)

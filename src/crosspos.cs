@@ -22,32 +22,28 @@ public class crosspos : MonoBehaviour
 		if (control == 1)
 			if (i.isvibrate == 1)
 			{
-				float newX = pos1;
-				var scale = transform.position;
-				scale.z = newX;
-				transform.position = scale;
+				var position = transform.position;
+				position.z = pos1;
+				transform.position = position;
 			}
 			else
 			{
-				float newX = pos2;
-				var scale = transform.position;
-				scale.z = newX;
-				transform.position = scale;
+				var position = transform.position;
+				position.z = pos2;
+				transform.position = position;
 			}
 		if (control == 2)
 			if (i.isexplosion == 1)
 			{
-				float newX = pos1;
-				var scale = transform.position;
-				scale.z = newX;
-				transform.position = scale;
+				var position = transform.position;
+				position.z = pos1;
+				transform.position = position;
 			}
 			else
 			{
-				float newX = pos2;
-				var scale = transform.position;
-				scale.z = newX;
-				transform.position = scale;
+				var position = transform.position;
+				position.z = pos2;
+				transform.position = position;
 			}
 	}
 
