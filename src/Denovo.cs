@@ -5,7 +5,7 @@ using UnityEngine;
 public class Denovo : MonoBehaviour
 {
 	public GameObject chefe;
-	public Tudo i;
+	public Tudo tudo;
 
 	public Denovo()
 	{
@@ -14,7 +14,7 @@ public class Denovo : MonoBehaviour
 	public virtual void Start()
 	{
 		// chefe must carry a Tudo, whose state this button resets.
-		i = chefe.GetComponent<Tudo>();
+		tudo = chefe.GetComponent<Tudo>();
 	}
 
 	/// <summary>
@@ -23,15 +23,15 @@ public class Denovo : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		i.piris = 0;
-		i.pirispar = 0;
-		i.maispiris = 0;
-		i.maxvalor = 0;
-		i.merdis = 0;
-		var scale = i.moving.localScale;
+		tudo.piris = 0;
+		tudo.pirispar = 0;
+		tudo.maispiris = 0;
+		tudo.maxvalor = 0;
+		tudo.merdis = 0;
+		var scale = tudo.moving.localScale;
 		scale.x = 0;
-		i.moving.localScale = scale;
-		i.scanning = false;
+		tudo.moving.localScale = scale;
+		tudo.scanning = false;
 		gameObject.SetActive(false);
 	}
 

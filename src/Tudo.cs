@@ -24,8 +24,8 @@ public class Tudo : MonoBehaviour
 	public bool scanning;
 	public GameObject sett;
 	public GameObject setts;
-	public TextMesh i;
-	public TextMesh o;
+	public TextMesh piristext;
+	public TextMesh percenttext;
 	public float coco;
 	public int merdis;
 
@@ -34,8 +34,8 @@ public class Tudo : MonoBehaviour
 		Application.targetFrameRate = 30;
 		isexplosion = PlayerPrefs.GetInt("exp");
 		isvibrate = PlayerPrefs.GetInt("vibra");
-		i = obj.GetComponent<TextMesh>();
-		o = percent.GetComponent<TextMesh>();
+		piristext = obj.GetComponent<TextMesh>();
+		percenttext = percent.GetComponent<TextMesh>();
 	}
 
 	public virtual void OnMouseDrag()
@@ -158,14 +158,14 @@ public class Tudo : MonoBehaviour
 			aborted.SetActive(false);
 		}
 		else scan.SetActive(false);
-		i.text = piris + "µP";
+		piristext.text = piris + "µP";
 		// Reading 23 maps to 0 percent and 273 or more to 100, for example piris 148 gives 50;
 		// readings below 23 give negative percentages.
 		coco = (piris - 23) / 2.5f;
 		// Once merdis reaches exactly 100 it stays there until a reset sets it back to zero.
 		if (merdis != 100) merdis = (int) coco;
 		if (merdis > 100) merdis = 100;
-		o.text = "Você é " + merdis + "% Piriguete.";
+		percenttext.text = "Você é " + merdis + "% Piriguete.";
 		// The scan ends only when the reading passes the random limit; 100 percent shows the
 		// explosion screen instead of the retry button.
 		if (piris > maxvalor)

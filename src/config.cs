@@ -5,17 +5,17 @@ using UnityEngine;
 public class config : MonoBehaviour
 {
 	public GameObject chefe;
-	public Tudo i;
+	public Tudo tudo;
 
 	public virtual void Start()
 	{
-		i = chefe.GetComponent<Tudo>();
+		tudo = chefe.GetComponent<Tudo>();
 	}
 
 	public virtual void OnMouseDown()
 	{
 		// Opens the settings panel; Tudo then hides the settings button and any abort message.
-		i.setts.SetActive(true);
+		tudo.setts.SetActive(true);
 	}
 
 	public virtual void Main()

@@ -8,11 +8,11 @@ public class crosspos : MonoBehaviour
 	public float pos1;
 	public float pos2;
 	public GameObject chefe;
-	public Tudo i;
+	public Tudo tudo;
 
 	public virtual void Start()
 	{
-		i = chefe.GetComponent<Tudo>();
+		tudo = chefe.GetComponent<Tudo>();
 	}
 
 	public virtual void Update()
@@ -20,7 +20,7 @@ public class crosspos : MonoBehaviour
 		// control 1 follows the vibration setting and control 2 the explosion setting; value 1
 		// (off) moves the marker to depth pos1, anything else to pos2.
 		if (control == 1)
-			if (i.isvibrate == 1)
+			if (tudo.isvibrate == 1)
 			{
 				var position = transform.position;
 				position.z = pos1;
@@ -33,7 +33,7 @@ public class crosspos : MonoBehaviour
 				transform.position = position;
 			}
 		if (control == 2)
-			if (i.isexplosion == 1)
+			if (tudo.isexplosion == 1)
 			{
 				var position = transform.position;
 				position.z = pos1;

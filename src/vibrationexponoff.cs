@@ -6,11 +6,11 @@ public class vibrationexponoff : MonoBehaviour
 {
 	public int control;
 	public GameObject chefe;
-	public Tudo i;
+	public Tudo tudo;
 
 	public virtual void Start()
 	{
-		i = chefe.GetComponent<Tudo>();
+		tudo = chefe.GetComponent<Tudo>();
 	}
 
 	/// <summary>
@@ -22,22 +22,22 @@ public class vibrationexponoff : MonoBehaviour
 		if (control == 1)
 		{
 			PlayerPrefs.SetInt("vibra", 0);
-			i.isvibrate = 0;
+			tudo.isvibrate = 0;
 		}
 		if (control == 2)
 		{
 			PlayerPrefs.SetInt("vibra", 1);
-			i.isvibrate = 1;
+			tudo.isvibrate = 1;
 		}
 		if (control == 3)
 		{
 			PlayerPrefs.SetInt("exp", 0);
-			i.isexplosion = 0;
+			tudo.isexplosion = 0;
 		}
 		if (control == 4)
 		{
 			PlayerPrefs.SetInt("exp", 1);
-			i.isexplosion = 1;
+			tudo.isexplosion = 1;
 		}
 	}
 

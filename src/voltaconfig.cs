@@ -5,17 +5,17 @@ using UnityEngine;
 public class voltaconfig : MonoBehaviour
 {
 	public GameObject chefe;
-	public Tudo i;
+	public Tudo tudo;
 
 	public virtual void Start()
 	{
-		i = chefe.GetComponent<Tudo>();
+		tudo = chefe.GetComponent<Tudo>();
 	}
 
 	public virtual void OnMouseDown()
 	{
 		// Closes settings; Tudo shows the settings button again on the next frame.
-		i.setts.SetActive(false);
+		tudo.setts.SetActive(false);
 	}
 
 	public virtual void Main()

@@ -52,7 +52,7 @@ public class JobTests
 	{
 		Chefe.piris = piris;
 		Program.Frame();
-		return Chefe.o.text;
+		return Chefe.percenttext.text;
 	}
 
 	[Fact]
