@@ -27,7 +27,7 @@ public class Denovo : MonoBehaviour
 		tudo.pirispar = 0;
 		tudo.maispiris = 0;
 		tudo.maxvalor = 0;
-		tudo.merdis = 0;
+		tudo.percentage = 0;
 		var scale = tudo.moving.localScale;
 		scale.x = 0;
 		tudo.moving.localScale = scale;

@@ -26,8 +26,8 @@ public class Tudo : MonoBehaviour
 	public GameObject setts;
 	public TextMesh piristext;
 	public TextMesh percenttext;
-	public float coco;
-	public int merdis;
+	public float rawpercentage;
+	public int percentage;
 
 	public virtual void Start()
 	{
@@ -61,7 +61,7 @@ public class Tudo : MonoBehaviour
 			pirispar = 0;
 			maispiris = 0;
 			maxvalor = 0;
-			merdis = 0;
+			percentage = 0;
 			var scale = moving.localScale;
 			scale.x = 0;
 			moving.localScale = scale;
@@ -82,7 +82,7 @@ public class Tudo : MonoBehaviour
 			pirispar = 0;
 			maispiris = 0;
 			maxvalor = 0;
-			merdis = 0;
+			percentage = 0;
 			var scale = moving.localScale;
 			scale.x = 0;
 			moving.localScale = scale;
@@ -120,7 +120,7 @@ public class Tudo : MonoBehaviour
 				pirispar = 0;
 				maispiris = 0;
 				maxvalor = 0;
-				merdis = 0;
+				percentage = 0;
 				var scale = moving.localScale;
 				scale.x = 0;
 				moving.localScale = scale;
@@ -161,21 +161,21 @@ public class Tudo : MonoBehaviour
 		piristext.text = piris + "µP";
 		// Reading 23 maps to 0 percent and 273 or more to 100, for example piris 148 gives 50;
 		// readings below 23 give negative percentages.
-		coco = (piris - 23) / 2.5f;
-		// Once merdis reaches exactly 100 it stays there until a reset sets it back to zero.
-		if (merdis != 100) merdis = (int) coco;
-		if (merdis > 100) merdis = 100;
-		percenttext.text = "Você é " + merdis + "% Piriguete.";
+		rawpercentage = (piris - 23) / 2.5f;
+		// Once percentage reaches exactly 100 it stays there until a reset sets it back to zero.
+		if (percentage != 100) percentage = (int) rawpercentage;
+		if (percentage > 100) percentage = 100;
+		percenttext.text = "Você é " + percentage + "% Piriguete.";
 		// The scan ends only when the reading passes the random limit; 100 percent shows the
 		// explosion screen instead of the retry button.
 		if (piris > maxvalor)
 		{
-			if (merdis < 100)
+			if (percentage < 100)
 			{
 				scanning = false;
 				denovo.SetActive(true);
 			}
-			if (merdis == 100)
+			if (percentage == 100)
 			{
 				scanning = false;
 				if (isexplosion == 0 && !explodiu.activeSelf) explosions.SetActive(true);
